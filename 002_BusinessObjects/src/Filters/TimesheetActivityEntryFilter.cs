@@ -1,0 +1,42 @@
+using System;
+namespace BusinessObjects.Filters
+{
+    /// <summary>
+    /// Criteria for activity entries; every field is nullable so an unset value stays distinct from
+    /// a real one.
+    /// </summary>
+    public class TimesheetActivityEntryFilter
+    {
+        #region Public Proeprties
+
+        private long? timesheetId;
+        public long? TimesheetId
+        {
+            get { return timesheetId; }
+            set { timesheetId = value; }
+        }
+        private long? activityId;
+        public long? ActivityId
+        {
+            get { return activityId; }
+            set { activityId = value; }
+        }
+        /// <summary>
+        /// Start and end bounds are independent; either may be null alone.
+        /// </summary>
+        private DateTime? startDateTime;
+        public DateTime? StartDateTime
+        {
+            get { return startDateTime; }
+            set { startDateTime = value; }
+        }
+
+        private DateTime? endDateTime;
+        public DateTime? EndDateTime
+        {
+            get { return endDateTime; }
+            set { endDateTime = value; }
+        }
+        #endregion
+    }
+}

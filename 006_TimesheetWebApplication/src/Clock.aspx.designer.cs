@@ -1,0 +1,7 @@
+namespace TimesheetWebApplication
+{
+    public partial class Clock
+    {
+        protected global::TimesheetWebApplication.WebUserControls.Clock ClockWebUserControl;
+    }
+}

@@ -1,0 +1,7 @@
+namespace TimesheetWebApplication
+{
+    public partial class Default
+    {
+        protected global::TimesheetWebApplication.WebUserControls.Login LoginWebUserControl;
+    }
+}
