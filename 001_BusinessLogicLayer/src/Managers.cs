@@ -3,7 +3,7 @@ using System;
 using System.Configuration;
 
 using BusinessLogicLayer.Utilities;
-using BusinessLogicLayer.Utilities.Cryptographer;
+using static BusinessLogicLayer.Utilities.Cryptographer;
 
 using DataAccessLayer;
 

@@ -694,7 +694,7 @@ namespace BusinessLogicLayer
 					Timesheet timesheet = TimesheetDataObject.Instance.GetTimesheet(timesheetId);
 					// The owner may edit only while the timesheet is not Submitted or Approved.
 					// Save and Recalled stay editable.
-					if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Submitted ||
+					if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.AwaitingApproval ||
 						timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Approved)
 					{
 						return true;
@@ -738,7 +738,7 @@ namespace BusinessLogicLayer
 			if (!timesheetId.HasValue)
 			{
 				timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Save));
-				timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Submitted));
+				timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.AwaitingApproval));
 			}
 			else
 			{
@@ -751,28 +751,28 @@ namespace BusinessLogicLayer
 					if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Save)
 					{
 						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Save));
-						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Submitted));
+						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.AwaitingApproval));
 					}
 					// A recalled timesheet can only be resubmitted by its owner. Save is not
 					// offered again.
-					if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Recalled)
+					if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Declined)
 					{
-						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Submitted));
+						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.AwaitingApproval));
 					}
 				}
 				else if (IsTimesheetApprover(userId, timesheetId.Value))
 				{
 					//timesheet status waiting approve
-					if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Submitted)
+					if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.AwaitingApproval)
 					{
 						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Approved));
-						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Recalled));
+						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Declined));
 					}
 					//timesheet status approved
 					if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Approved)
 					{
 						//allow to be recall
-						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Recalled));
+						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Declined));
 					}
 				}
 			}
@@ -782,7 +782,7 @@ namespace BusinessLogicLayer
 			// was offered above.
 			if (!user.ApproverUserId.HasValue)
 			{
-				timesheetStatues.RemoveById((short)TimesheetStatusManager.TimesheetStatuses.Submitted);
+				timesheetStatues.RemoveById((short)TimesheetStatusManager.TimesheetStatuses.AwaitingApproval);
 			}
 
 			return timesheetStatues;
@@ -800,7 +800,7 @@ namespace BusinessLogicLayer
 			// Deleting is offered only in the Save or Recalled state. Submitted and Approved
 			// timesheets are kept.
 			if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Save ||
-				timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Recalled)
+				timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Declined)
 			{
 				return true;
 			}

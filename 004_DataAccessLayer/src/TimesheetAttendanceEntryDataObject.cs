@@ -1,4 +1,4 @@
-using DataObject = DataAccessLayer.DataSets.DataObject;
+using DataObject = DataAccessLayer.DataObject;
 using System;
 using BusinessObjects;
 using BusinessObjects.Collections;
