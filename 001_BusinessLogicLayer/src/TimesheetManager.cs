@@ -168,10 +168,9 @@ namespace BusinessLogicLayer
 
 				Timesheet timesheet = TimesheetDataObject.Instance.GetTimesheet(timesheetId);
 
-				// The week window is inclusive at both ends and runs from the week end back 7
-				// days. For a Friday 14th this means the 7th through the 14th, which is eight
-				// dates.
-				if (date.Date > timesheet.WeekEndDate.Date || date.Date < timesheet.WeekEndDate.Date.AddDays(-7))
+				// The week window is inclusive at both ends and runs from the week end back 6
+				// days. For a Friday 14th this means the 8th through the 14th, seven dates.
+				if (date.Date > timesheet.WeekEndDate.Date || date.Date < timesheet.WeekEndDate.Date.AddDays(-6))
 				{
 					throw new Exception();
 				}
@@ -341,8 +340,7 @@ namespace BusinessLogicLayer
 						return false;
 					}
 
-					// Each entry is compared with the whole collection, including itself. The
-					// other method skips an entry only when the ids are equal.
+					// Each entry is compared with every other entry of the collection.
 					if (!IsValidTimesheetAttendanceEntry(timesheetAttendanceEntry, timesheetAttendanceEntries))
 					{
 						return false;
@@ -884,7 +882,7 @@ namespace BusinessLogicLayer
 
 			// Only the start is checked against the week. The end is tied to the same date by the
 			// check above.
-			if (startDateTime.Date > timesheetWeekEndDate.Date || startDateTime.Date < timesheetWeekEndDate.Date.AddDays(-7))
+			if (startDateTime.Date > timesheetWeekEndDate.Date || startDateTime.Date < timesheetWeekEndDate.Date.AddDays(-6))
 			{
 				return false;
 			}
@@ -907,7 +905,7 @@ namespace BusinessLogicLayer
 			{
 				// Two ranges overlap unless one ends at or before the start of the other. Entries
 				// that merely touch, such as 9-12 and 12-13, are allowed.
-				if (timesheetAttendanceEntry.TimesheetAttendanceEntryId != tae.TimesheetAttendanceEntryId &&
+				if (timesheetAttendanceEntry != tae &&
 					timesheetAttendanceEntry.TimesheetId == tae.TimesheetId &&
 					!(timesheetAttendanceEntry.StartDateTime >= tae.EndDateTime) &&
 					!(timesheetAttendanceEntry.EndDateTime <= tae.StartDateTime))
@@ -933,7 +931,7 @@ namespace BusinessLogicLayer
 				return false;
 			}
 
-			if (date.Date > timesheetWeekEndDate.Date || date.Date < timesheetWeekEndDate.Date.AddDays(-7))
+			if (date.Date > timesheetWeekEndDate.Date || date.Date < timesheetWeekEndDate.Date.AddDays(-6))
 			{
 				return false;
 			}
@@ -956,9 +954,8 @@ namespace BusinessLogicLayer
 
 			foreach (TimesheetActivityEntry activity in timesheetActivityEntries)
 			{
-				// Entries with the same id are skipped. New entries that share an id, such as 0,
-				// therefore do not count against each other here.
-				if (timesheetActivityEntry.TimesheetActivityEntryId != activity.TimesheetActivityEntryId && timesheetActivityEntry.TimesheetId == activity.TimesheetId)
+				// The entry itself is skipped; new entries all have id 0, so they are told apart by reference.
+				if (timesheetActivityEntry != activity && timesheetActivityEntry.TimesheetId == activity.TimesheetId)
 				{
 					//check the same entry
 					if (timesheetActivityEntry.ActivityId == activity.ActivityId && timesheetActivityEntry.Date.Date == activity.Date)
