@@ -3,4 +3,4 @@
 set -e
 export DEBIAN_FRONTEND=noninteractive
 apt-get update -qq
-apt-get install -y -qq mono-devel ca-certificates-mono mariadb-server python3-aiosmtpd nginx-light mono-fastcgi-server4 >/dev/null
+apt-get install -y -qq mono-devel ca-certificates-mono mariadb-server python3-aiosmtpd nginx-light mono-fastcgi-server4 curl >/dev/null

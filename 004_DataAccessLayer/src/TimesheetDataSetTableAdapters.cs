@@ -168,7 +168,7 @@ namespace DataSets.TimesheetDataSetTableAdapters
         public int FillByParameters(TimesheetDataSet.TimesheetDataTable table, long maxRecords, long? userId, long? approverUserId,
             int? organisationId, short? timesheetStatusId, long? statusChangerUserId, DateTime? startDateTime, DateTime? endDateTime)
         {
-            return FillWhere(table, Where + " ORDER BY t.TimesheetId LIMIT @p7", userId, approverUserId, organisationId,
+            return FillWhere(table, Where + " ORDER BY t.WeekEndDate DESC, t.TimesheetId DESC LIMIT @p7", userId, approverUserId, organisationId,
                 timesheetStatusId, statusChangerUserId, startDateTime, endDateTime, maxRecords);
         }
 

@@ -11,7 +11,6 @@ using BusinessLogicLayer;
 using BusinessObjects;
 using BusinessObjects.Filters;
 using BusinessObjects.Collections;
-using BusinessLogicLayer.StaticData;
 
 namespace TimesheetWebApplication
 {

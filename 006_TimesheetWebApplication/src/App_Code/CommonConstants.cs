@@ -74,7 +74,7 @@ namespace TimesheetWebApplication.App_Code
 
             public static string PrivateEncryptionKey
             {
-                get { return "PRIVATE_ENCRYPTION_KEY_PLACEHOLDER"; }
+                get { return "<RSAKeyValue><Modulus>yoa91TPNMQKNg015prnBdupKurwTVPgd3J1uU9GnodBDUxiQ9KtEwBhU5q7XaMjU3xADQinG+34FMM/7TZBfrLQ69nuSgibpay+7iWZqGNV6Za9GeAGcG4YGUL3Q5R3z7o8RprVxPsIKfHmev5hY9z8DLU8nG5i94xj0sa7fpS8=</Modulus><Exponent>AQAB</Exponent><P>9nLGODSq8Hqs8a7udqQkHYeWqHAkjhlHAS+DJzMQ3qIbhlPs4rCa2FHw7uwdbGOPNHNKAD6GlNFabQgRJXDDBw==</P><Q>0mAt5zcrb/pf6kQ5M/7ZBo8+1M2aDbeekeUF2q7OQ1NrOGFFiJ32eH1Vp3Llzyj6O9AyJ/vfljqLesLcfvi6mQ==</Q><DP>dcIj6ulnoJ7NknIm6bPGugF2wKdNIET9w5hDT/C7p9XH1yi08SC37JNCz7cs3AS6gbJw8qrtvaBHV//ZyY0W8w==</DP><DQ>AvnHTHD0VVYmSysB4CFnsncOPXZXCoChZpDlv00fr8YbSyXdFOyfEt86+e5fH8oFmBj+zJ/8bqSPWoItGkKsaQ==</DQ><InverseQ>6TM2Qe8hrw7m7oujwUE3qeXPY3lPJN5MbG1S0ABs+JIuiaooexn/jY2seqA3FDpzSJps4t74bYIqGNEUAY9pbg==</InverseQ><D>DAI9U10E97j9ByIa6oXtMM3nrHbmdo1Xx/MVzaaK2A9vTogQYFGfe/x1XFBVuYLfDHL4nn23rMXmLOTIM+sxoQLgYfNw35Ke59Dz+seVoNC95Jjy53tft002hO9h1usARMuYD9UthTdHmYRmDRc7j+9IcoqqUn+0pBy8K0Gri+E=</D></RSAKeyValue>"; }
             }
 
             /// <summary>
@@ -83,7 +83,7 @@ namespace TimesheetWebApplication.App_Code
             /// </summary>
             public static string PublicEncryptionKey
             {
-                get { return "<RSAKeyValue><Modulus>xY7DvF4RIHF0AUlnWwdsvkzviVbQNjUIACuOeHlsKRhfeddA/0mZouEhUNwBfByQE0ddBGsy6r0mTYnhtaAFzdtTtpdVc+3x/o7lnzdubQM2ecVO2jG6C+YgU1ny32SPwJwMiXLAa1uTIt9zP9kqDjCAsG9OglArdqc1hNLtnMk=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>"; }
+                get { return "<RSAKeyValue><Modulus>yoa91TPNMQKNg015prnBdupKurwTVPgd3J1uU9GnodBDUxiQ9KtEwBhU5q7XaMjU3xADQinG+34FMM/7TZBfrLQ69nuSgibpay+7iWZqGNV6Za9GeAGcG4YGUL3Q5R3z7o8RprVxPsIKfHmev5hY9z8DLU8nG5i94xj0sa7fpS8=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>"; }
             }
 
             public static int DefaultDynamicTextBoxWidthPixels

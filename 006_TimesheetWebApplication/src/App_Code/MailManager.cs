@@ -37,7 +37,7 @@ namespace TimesheetWebApplication.App_Code
             {
                 User submitter = UserManager.Instance.GetUser(timesheet.UserId);
                 User approver = UserManager.Instance.GetUser(submitter.ApproverUserId.Value);
-                BusinessLogicLayer.Utilities.CommonConstants.TimesheetStatuses status = (BusinessLogicLayer.Utilities.CommonConstants.TimesheetStatuses)timesheet.TimesheetStatusId;
+                TimesheetStatusManager.TimesheetStatuses status = (TimesheetStatusManager.TimesheetStatuses)timesheet.TimesheetStatusId;
 
                 ListDictionary replacements = new ListDictionary();
                 replacements.Add("<%From%>", CommonConstants.Configuration.SiteName);
@@ -51,7 +51,7 @@ namespace TimesheetWebApplication.App_Code
                 replacements.Add("<%WeekEndDate%>", timesheet.WeekEndDate.ToString(CommonConstants.Configuration.DateFormat));
                 switch (status)
                 {
-                    case BusinessLogicLayer.Utilities.CommonConstants.TimesheetStatuses.Approved:
+                    case TimesheetStatusManager.TimesheetStatuses.Approved:
                         {
                             // tell submitter that timesheet has been approved
                             replacements.Add("<%To%>", submitter.FullName);
@@ -66,7 +66,7 @@ namespace TimesheetWebApplication.App_Code
                                 control);
                             break;
                         }
-                    case BusinessLogicLayer.Utilities.CommonConstants.TimesheetStatuses.Declined:
+                    case TimesheetStatusManager.TimesheetStatuses.Declined:
                         {
                             // tell submitter that timesheet has been declined
                             replacements.Add("<%To%>", submitter.FullName);
@@ -81,7 +81,7 @@ namespace TimesheetWebApplication.App_Code
                                 control);
                             break;
                         }
-                    case BusinessLogicLayer.Utilities.CommonConstants.TimesheetStatuses.Submitted:
+                    case TimesheetStatusManager.TimesheetStatuses.AwaitingApproval:
                         {
                             // tell approver that a timesheet is waiting approval
                             replacements.Add("<%To%>", approver.FullName);

@@ -228,7 +228,7 @@ namespace TimesheetWebApplication.App_Code
 
             if (!String.IsNullOrEmpty(encryptedQueryString))
             {
-                data = Cryptographer.Decrypt(encryptedQueryString, Cryptographer.EncryptionType.TripleDES, CommonConstants.Configuration.PrivateEncryptionKey, null);
+                data = Cryptographer.Decrypt(encryptedQueryString, Cryptographer.EncryptionType.RSA, CommonConstants.Configuration.PrivateEncryptionKey, null);
                 foreach (string nameValuePair in data.Split(new char[] { '&' }))
                 {
                     nameValueArray = nameValuePair.Split(new char[] { '=' });
@@ -250,7 +250,7 @@ namespace TimesheetWebApplication.App_Code
 
             if (!String.IsNullOrEmpty(encryptedQueryString))
             {
-                encryptedQueryString = Cryptographer.Encrypt(encryptedQueryString, Cryptographer.EncryptionType.TripleDES, CommonConstants.Configuration.PublicEncryptionKey, null);
+                encryptedQueryString = Cryptographer.Encrypt(encryptedQueryString, Cryptographer.EncryptionType.RSA, CommonConstants.Configuration.PublicEncryptionKey, null);
                 encryptedQueryString = HttpUtility.UrlEncode(encryptedQueryString);
             }
 

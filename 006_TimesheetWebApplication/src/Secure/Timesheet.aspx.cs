@@ -375,11 +375,12 @@ namespace TimesheetWebApplication.Secure
 
                 // The job code list is filled from the row's activity id, and the activity list
                 // from the selected job code, so this order keeps the saved activity selectable
-                // when it is set after.
+                // when it is set after. A new row (-1) keeps the list's first activity.
                 long activityId = ViewStateManager.TimesheetTable.GetActivityId(idLabel.Text);
                 ViewStateManager.TimesheetTable.PopulateJobCodeList(jobCodeList, activityId);
                 ViewStateManager.TimesheetTable.PopulateActivityList(activityList, Convert.ToInt64(jobCodeList.SelectedValue));
-                activityList.SelectedValue = activityId.ToString();
+                if (activityId != -1)
+                    activityList.SelectedValue = activityId.ToString();
             }
         }
 
@@ -558,7 +559,7 @@ namespace TimesheetWebApplication.Secure
             if (ViewStateManager.TimesheetTable.Timesheet != null)
             {
                 OwnerLabel.Text = UserManager.Instance.GetUser(ViewStateManager.TimesheetTable.Timesheet.TimeSheet.UserId).FullName;
-                CurrentStatusLabel.Text = ((CommonConstants.TimesheetStatuses)ViewStateManager.TimesheetTable.Timesheet.TimeSheet.TimesheetStatusId).ToString();
+                CurrentStatusLabel.Text = ((TimesheetStatusManager.TimesheetStatuses)ViewStateManager.TimesheetTable.Timesheet.TimeSheet.TimesheetStatusId).ToString();
                 LastChangedLabel.Text = ViewStateManager.TimesheetTable.Timesheet.TimeSheet.StatusChangeDateTime.ToString();
             }
             else

@@ -230,14 +230,15 @@ namespace TimesheetWebApplication.WebUserControls
         }
 
         /// <summary>
+        /// Turns the point clockwise about rotationPoint and returns it in image coordinates.
         /// Fractions in the result are truncated toward zero by the int cast.
         /// </summary>
         private System.Drawing.Point RotatePoint(System.Drawing.Point pointToRotate, System.Drawing.Point rotationPoint, double angle)
         {
             double[] myDouble = new double[2];
 
-            myDouble[0] = ((((double)pointToRotate.X - (double)rotationPoint.X) * Math.Cos(angle)) - (((double)rotationPoint.Y - (double)pointToRotate.Y) * Math.Sin(angle)));
-            myDouble[1] = ((((double)rotationPoint.Y - (double)pointToRotate.Y) * Math.Cos(angle)) - (((double)pointToRotate.X - (double)rotationPoint.X) * Math.Sin(angle)));
+            myDouble[0] = (double)rotationPoint.X + ((((double)pointToRotate.X - (double)rotationPoint.X) * Math.Cos(angle)) + (((double)rotationPoint.Y - (double)pointToRotate.Y) * Math.Sin(angle)));
+            myDouble[1] = (double)rotationPoint.Y - ((((double)rotationPoint.Y - (double)pointToRotate.Y) * Math.Cos(angle)) - (((double)pointToRotate.X - (double)rotationPoint.X) * Math.Sin(angle)));
 
             Point myPoint = new Point((int)myDouble[0], (int)myDouble[1]);
             return myPoint;

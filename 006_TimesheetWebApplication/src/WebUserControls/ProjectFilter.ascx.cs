@@ -89,25 +89,25 @@ namespace TimesheetWebApplication.WebUserControls
         {
             OrganisationCollection organisations = OrganisationManager.Instance.GetOrganisations(null);
             OrganisationList.Items.Clear();
-            OrganisationList.Items.Add(NullItem);
+            OrganisationList.Items.Add(BasePage.NullItem);
             foreach (Organisation organisation in organisations)
             {
                 OrganisationList.Items.Add(new System.Web.UI.WebControls.ListItem(organisation.Name, organisation.OrganisationId.ToString()));
             }
             // Job codes stay empty until an organisation is chosen.
             JobCodeList.Items.Clear();
-            JobCodeList.Items.Add(NullItem);
+            JobCodeList.Items.Add(BasePage.NullItem);
         }
 
         private void PopulateJobCodeList(int organisationId)
         {
-            var jobCodeFilter = new JobCodeFilter();
+            var jobCodeFilter = new BusinessObjects.Filters.JobCodeFilter();
             jobCodeFilter.OrganisationId = organisationId;
 
             JobCodeCollection jobCodes = JobCodeManager.Instance.GetJobCodes(jobCodeFilter);
 
             JobCodeList.Items.Clear();
-            JobCodeList.Items.Add(NullItem);
+            JobCodeList.Items.Add(BasePage.NullItem);
             foreach (JobCode jobCode in jobCodes)
             {
                 JobCodeList.Items.Add(new System.Web.UI.WebControls.ListItem(jobCode.Name, jobCode.JobCodeId.ToString()));

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Clock.aspx.cs" Inherits="TimesheetWebApplication.Clock" %><%@ Register Src="~/WebUserControls/Clock.ascx" TagPrefix="uc" TagName="Clock" %><head runat="server" visible="false"></head><uc:Clock ID="ClockWebUserControl" runat="server" />

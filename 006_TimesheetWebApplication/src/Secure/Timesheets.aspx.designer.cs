@@ -1,0 +1,7 @@
+namespace TimesheetWebApplication.Secure
+{
+    public partial class Timesheets
+    {
+        protected global::TimesheetWebApplication.WebUserControls.TimesheetsOverview TimesheetsList;
+    }
+}
