@@ -33,10 +33,11 @@ namespace TimesheetWebApplication.Secure.Admin
                 string surname = SurnameTextBox.Text;
                 string email = EmailTextBox.Text;
                 // Index 0 is the NullItem placeholder, so it maps to no organisation. The approver
-                // below follows the same rule.
+                // below follows the same rule. Organisation members who are not administrators see
+                // no organisation list; their users join their own organisation.
                 int? organisationId = (OrganisationList.SelectedIndex > 0)
                     ? Convert.ToInt32(OrganisationList.SelectedValue)
-                    : (int?)null;
+                    : (IsUserAdministrator || !IsUserInOrganisation) ? (int?)null : UserOrganisationId;
                 long? approverUserId = (ApproverList.SelectedIndex > 0)
                     ? Convert.ToInt64(ApproverList.SelectedValue)
                     : (long?)null;

@@ -50,13 +50,15 @@ namespace TimesheetWebApplication.Secure.Admin
         {
             try
             {
+                // The organisation and role lists stay empty where they are hidden from the signed-in
+                // user; the edited user then keeps its own organisation and role.
                 this.selectedUser.ApproverUserId = ApproverList.SelectedIndex > 0 ? Convert.ToInt64(ApproverList.SelectedValue) : (long?)null;
                 this.selectedUser.EmployeeId = this.EmployeeIdTextBox.Text;
                 this.selectedUser.Email = this.EmailTextBox.Text;
                 this.selectedUser.Firstname = this.FirstnameTextBox.Text;
                 this.selectedUser.GenderId = Convert.ToByte(this.GenderList.SelectedValue);
-                this.selectedUser.OrganisationId = this.OrganisationList.SelectedIndex > 0 ? Convert.ToInt32(OrganisationList.SelectedValue) : (int?)null;
-                this.selectedUser.RoleId = Convert.ToInt16(this.RoleList.SelectedValue);
+                if (this.OrganisationList.Items.Count > 0) this.selectedUser.OrganisationId = this.OrganisationList.SelectedIndex > 0 ? Convert.ToInt32(OrganisationList.SelectedValue) : (int?)null;
+                if (this.RoleList.Items.Count > 0) this.selectedUser.RoleId = Convert.ToInt16(this.RoleList.SelectedValue);
                 this.selectedUser.Surname = this.SurnameTextBox.Text;
 
                 UserManager.Instance.UpdateUser(this.selectedUser);
@@ -180,7 +182,8 @@ namespace TimesheetWebApplication.Secure.Admin
                 ApproverList.Items.Add(new ListItem(user.FullName, user.UserId.ToString()));
             }
 
-            if (selectedUser.ApproverUserId.HasValue)
+            // After an organisation change the user's approver may not be in the new list.
+            if (selectedUser.ApproverUserId.HasValue && ApproverList.Items.FindByValue(selectedUser.ApproverUserId.Value.ToString()) != null)
             {
                 ApproverList.SelectedValue = selectedUser.ApproverUserId.Value.ToString();
             }

@@ -179,7 +179,7 @@ namespace TimesheetWebApplication.Secure.Admin
                 newRow["User Id"] = user.UserId;
                 newRow["Email"] = user.Email;
                 newRow["Name"] = user.FullName;
-                newRow["Gender"] = user.GenderId;
+                newRow["Gender"] = GenderManager.Instance.GetGender(user.GenderId).Name;
                 newRow["Creation Date"] = user.CreationDateTime;
 
                 // Activated is derived from whether an activation time exists; when it does not,
