@@ -11,7 +11,7 @@ mkdir -p "$RUN"
 # One start at a time; the servers do not inherit the lock (9>&-).
 exec 9>"$RUN/start.lock"
 flock 9
-scripts/database.sh
+scripts/database.sh 9>&-
 scripts/stop.sh >/dev/null
 
 # Each server runs in its own session and writes its pid, which stop.sh ends as a process group.
