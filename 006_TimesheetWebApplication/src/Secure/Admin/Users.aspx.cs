@@ -168,6 +168,7 @@ namespace TimesheetWebApplication.Secure.Admin
             filter.MaxRecords = CommonConstants.Configuration.MaxRowsReturned;
 
             UserCollection users = UserManager.Instance.GetUsers(filter);
+            GenderCollection genders = GenderManager.Instance.GetGenders(null);
 
             foreach (User user in users)
             {
@@ -179,7 +180,7 @@ namespace TimesheetWebApplication.Secure.Admin
                 newRow["User Id"] = user.UserId;
                 newRow["Email"] = user.Email;
                 newRow["Name"] = user.FullName;
-                newRow["Gender"] = GenderManager.Instance.GetGender(user.GenderId).Name;
+                newRow["Gender"] = genders.GetById(user.GenderId).Name;
                 newRow["Creation Date"] = user.CreationDateTime;
 
                 // Activated is derived from whether an activation time exists; when it does not,
