@@ -12,7 +12,7 @@
             Save keeps the timesheet for later; Submit sends it to your approver, who approves or declines it.
             You receive an e-mail when its status changes.</p>
         <h3>Password</h3>
-        <p>Choose Change password in the menu to set a new password of at least six characters.</p>
+        <p>Choose Change password in the menu, enter your current password once and the new password twice.</p>
         <h3>Administration</h3>
         <p>Administrators and managers find the users, organisations, job codes, activities, roles and timesheet
             statuses under Administration in the menu.</p>

@@ -203,8 +203,9 @@ namespace Tests.Web
 			session.Get(Admin + Regex.Match(Row(session, key), "href=\"([^\"]*EditUser[^\"]*)\"").Groups[1].Value.Replace("&amp;", "&"));
 			Assert.Contains("First" + key, session.Html);
 			Choose(session, "OrganisationList", otherId.ToString());
-			Assert.Contains("value=\"" + otherApproverId + "\"", session.Html);
-			Assert.DoesNotContain("value=\"" + approverId + "\"", session.Html);
+			string approvers = Regex.Match(session.Html, "<select[^>]*ApproverList[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[1].Value;
+			Assert.Contains("value=\"" + otherApproverId + "\"", approvers);
+			Assert.DoesNotContain("value=\"" + approverId + "\"", approvers);
 			session.Click("UpdateUserButton", Fields("ApproverList", otherApproverId.ToString(), "SurnameTextBox", "New" + key));
 			Assert.Equal("The user has been updated.", Alert(session));
 			var user = UserManager.Instance.GetUser(key + "@example.com");

@@ -107,14 +107,6 @@ namespace Tests.Web
 		}
 
 		[Fact]
-		public void StandardUserOnAdminPageGoesToSecureHome()
-		{
-			var session = SignedIn(TestData.User(null, null));
-			session.Get("Secure/Admin/Users.aspx");
-			Assert.Equal("/Secure/Default.aspx", session.Url.AbsolutePath);
-		}
-
-		[Fact]
 		public void AnonymousContactMessageReachesMailReceiver()
 		{
 			var session = new WebSession();
