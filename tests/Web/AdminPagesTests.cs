@@ -51,6 +51,15 @@ namespace Tests.Web
 			session.PostBack(Regex.Match(Row(session, text), @"__doPostBack\(&#39;([^&]*\$" + linkButton + ")&#39;").Groups[1].Value);
 		}
 
+		/// <summary>Disables the list row that shows the text, then enables it again.</summary>
+		static void DisableAndEnable(WebSession session, string text)
+		{
+			RowClick(session, text, "DisableLinkButton");
+			Assert.Contains("EnableLinkButton", Row(session, text));
+			RowClick(session, text, "EnableLinkButton");
+			Assert.Contains("DisableLinkButton", Row(session, text));
+		}
+
 		/// <summary>Posts a drop-down list back as its AutoPostBack does.</summary>
 		static void Choose(WebSession session, string list, string value)
 		{
@@ -75,10 +84,7 @@ namespace Tests.Web
 			Assert.Equal("The organisation has been created.", Alert(session));
 
 			session.Get(Admin + "Organisations.aspx");
-			RowClick(session, name, "DisableLinkButton");
-			Assert.Contains("EnableLinkButton", Row(session, name));
-			RowClick(session, name, "EnableLinkButton");
-			Assert.Contains("DisableLinkButton", Row(session, name));
+			DisableAndEnable(session, name);
 
 			// In use by a job code: the deletion is refused, and the job code link lists that code.
 			int organisationId = OrganisationManager.Instance.GetOrganisations(null).Single(o => o.Name == name).OrganisationId;
@@ -108,10 +114,7 @@ namespace Tests.Web
 
 			session.Get(Admin + "JobCodes.aspx");
 			session.Click("SearchButton", Fields("OrganisationList", organisationId.ToString()));
-			RowClick(session, code, "DisableLinkButton");
-			Assert.Contains("EnableLinkButton", Row(session, code));
-			RowClick(session, code, "EnableLinkButton");
-			Assert.Contains("DisableLinkButton", Row(session, code));
+			DisableAndEnable(session, code);
 			RowClick(session, code, "DeleteLinkButton");
 			Assert.Null(Row(session, code));
 		}
@@ -146,10 +149,7 @@ namespace Tests.Web
 			session.Get(Admin + "Activities.aspx");
 			Choose(session, "OrganisationList", organisationId.ToString());
 			session.Click("SearchButton", Fields("JobCodeList", jobCodeId.ToString()));
-			RowClick(session, code, "DisableLinkButton");
-			Assert.Contains("EnableLinkButton", Row(session, code));
-			RowClick(session, code, "EnableLinkButton");
-			Assert.Contains("DisableLinkButton", Row(session, code));
+			DisableAndEnable(session, code);
 			RowClick(session, code, "DeleteLinkButton");
 			Assert.Null(Row(session, code));
 		}
