@@ -108,9 +108,7 @@ namespace BusinessLogicLayer
 			catch (Exception exp)
 			{
 				HandleException(exp);
-				// Unlike the other members, a failed lookup is reported and then returned as null
-				// rather than rethrown, so callers must test for null.
-				return null;
+				throw;
 			}
 		}
 

@@ -37,16 +37,12 @@ namespace BusinessLogicLayer
             }
         }
 
+        /// <summary>
+        /// Writes the failure to the host's error output.
+        /// </summary>
         protected void HandleException(Exception ex)
         {
-            try
-            {
-                throw ex;
-            }
-            catch
-            {
-                // swallow
-            }
+            Console.Error.WriteLine("Business logic: " + ex);
         }
         #endregion
     }

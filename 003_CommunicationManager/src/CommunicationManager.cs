@@ -26,6 +26,12 @@ namespace CommunicationManager
         private object messageHandlingThreadLock;
 
         /// <summary>
+        /// True from the start of a worker until it decides, under the thread lock, to end; a worker
+        /// blocked on a lock or on the network is still handling messages.
+        /// </summary>
+        private bool handlingMessages;
+
+        /// <summary>
         /// Set by StartHandlingMessages and cleared by StopHandlingMessages; once set, later adds
         /// restart the worker even when StartOnMessageAdd is false.
         /// </summary>
@@ -83,9 +89,9 @@ namespace CommunicationManager
                 // at once, so it cannot deadlock against this order.
                 lock (messageHandlingThreadLock)
                 {
-                    // A worker that finished because the queue emptied is Stopped, not Running, so
-                    // a new one is started for this message.
-                    if (messageHandlingThread.ThreadState != ThreadState.Running)
+                    // A worker that has decided to end because the queue emptied no longer handles
+                    // messages, so a new one is started for this message.
+                    if (!handlingMessages)
                     {
                         if (communicationManagerConfiguration.StartOnMessageAdd || startedHandlingMessages)
                         {
@@ -108,15 +114,16 @@ namespace CommunicationManager
             {
                 try
                 {
-                    // A thread created in Initialise and never started is Unstarted, so the first
-                    // call always creates and starts a new thread.
-                    if (messageHandlingThread.ThreadState == ThreadState.Running)
+                    // The thread created in Initialise is never started, so the first call always
+                    // creates and starts a new thread.
+                    if (handlingMessages)
                     {
                         // Thread is already running, so don't restart it.
                         return;
                     }
 
                     startedHandlingMessages = true;
+                    handlingMessages = true;
 
                     // A finished thread cannot be restarted in .NET, so each start creates a new
                     // one.
@@ -144,6 +151,7 @@ namespace CommunicationManager
                 try
                 {
                     startedHandlingMessages = false;
+                    handlingMessages = false;
                     
                     // Abort raises ThreadAbortException in the worker, which may stop a message
                     // part way through sending.
@@ -168,13 +176,16 @@ namespace CommunicationManager
 
             // The worker exits as soon as the queue is empty; a message added afterwards relies on
             // AddMessage starting a new thread.
-            while (communicationManager.messageQueue.Count > 0)
+            while (true)
             {
                 lock (communicationManager.messageHandlingThreadLock)
                 {
-                    // Figure out if we should cease processing messages which are queued
-                    if (!communicationManager.startedHandlingMessages)
+                    // Figure out if we should cease processing messages which are queued. The queue
+                    // is read under the lock AddMessage checks the worker in, so a message added
+                    // after this finds the worker ended and starts another.
+                    if (!communicationManager.startedHandlingMessages || communicationManager.messageQueue.Count == 0)
                     {
+                        communicationManager.handlingMessages = false;
                         break;
                     }
                 }

@@ -41,18 +41,20 @@ namespace CommunicationManager
 
         public override void HandleMessage()
         {
-            // A new client per send, so each message may use its own server and credentials.
-            SmtpClient client = new SmtpClient(host, port);
-
-            // Credentials are set only when a username is given; otherwise the client keeps its
-            // default credential behaviour.
-            if (!string.IsNullOrEmpty(username))
+            // A new client per send, so each message may use its own server and credentials; it
+            // is disposed after the send, whether or not the send succeeds.
+            using (SmtpClient client = new SmtpClient(host, port))
             {
-                client.UseDefaultCredentials = false;
-                client.Credentials = new NetworkCredential(username, password, domain);
-            }
+                // Credentials are set only when a username is given; otherwise the client keeps its
+                // default credential behaviour.
+                if (!string.IsNullOrEmpty(username))
+                {
+                    client.UseDefaultCredentials = false;
+                    client.Credentials = new NetworkCredential(username, password, domain);
+                }
 
-            client.Send(message);
+                client.Send(message);
+            }
         }
 
         /// <summary>

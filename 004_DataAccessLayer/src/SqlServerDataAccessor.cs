@@ -32,14 +32,12 @@ namespace DataAccessLayer
         }
 
         #region Exception handling
+        /// <summary>
+        /// Writes the failure to the host's error output; the caller rethrows it.
+        /// </summary>
         public void HandleException(Exception ex)
         {
-            try
-            {
-                throw ex;     //throws the error
-            }
-            catch
-            { }
+            Console.Error.WriteLine("Data access: " + ex);
         }
 
         #endregion
@@ -294,6 +292,7 @@ namespace DataAccessLayer
             dataSet.TimesheetActivityEntry[0].ActivityId = timesheetActivityEntry.ActivityId;
             dataSet.TimesheetActivityEntry[0].Date = timesheetActivityEntry.Date;
             dataSet.TimesheetActivityEntry[0].Hours = timesheetActivityEntry.Hours;
+            dataSet.TimesheetActivityEntry[0].Description = timesheetActivityEntry.Description;
             adapter.Update(dataSet.TimesheetActivityEntry);
         }
 
@@ -1049,14 +1048,15 @@ namespace DataAccessLayer
             // The total number of users is counted once with a new, empty filter and passed down,
             // so every level of the recursion uses the same limit without counting again.
             long totalUsers = GetUsersCount(new Filters.UserFilter());
-            return GetUserHierachyBelowUser(user, totalUsers);
+            return GetUserHierachyBelowUser(user, totalUsers, new HashSet<long> { user.UserId });
         }
 
         /// <summary>
         /// Returns every user below the given user, depth first. The given user is never part of
-        /// this result.
+        /// this result. A user already visited is skipped, so a chain that loops back, such as two
+        /// users approving each other, ends there as the upward walk does.
         /// </summary>
-        private Collections.UserCollection GetUserHierachyBelowUser(BusinessObjects.User user, long totalUsers)
+        private Collections.UserCollection GetUserHierachyBelowUser(BusinessObjects.User user, long totalUsers, HashSet<long> visitedUserIds)
         {
             Collections.UserCollection collection = new Collections.UserCollection();
             TimesheetDataSet dataSet = new TimesheetDataSet();
@@ -1068,9 +1068,13 @@ namespace DataAccessLayer
             foreach (TimesheetDataSet.UserRow row in dataSet.User.Rows)
             {
                 BusinessObjects.User childUser = ConvertDataRowToUser(row);
+                if (!visitedUserIds.Add(childUser.UserId))
+                {
+                    continue;
+                }
                 // The descendants of each child are added before the child itself. If A approves B
                 // and B approves C, the result below A is C, then B.
-                collection.AddRange(GetUserHierachyBelowUser(childUser, totalUsers));
+                collection.AddRange(GetUserHierachyBelowUser(childUser, totalUsers, visitedUserIds));
                 collection.Add(childUser);
             }
             return collection;

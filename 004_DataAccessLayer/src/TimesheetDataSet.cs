@@ -179,7 +179,7 @@ namespace DataSets
             public long TimesheetId { get { return Get<long>(); } }
             public long ActivityId { get { return Get<long>(); } set { Set(value); } }
             public decimal Hours { get { return Get<decimal>(); } set { Set(value); } }
-            public string Description { get { return Get<string>(); } }
+            public string Description { get { return Get<string>(); } set { Set(value); } }
             public DateTime Date { get { return Get<DateTime>(); } set { Set(value); } }
             public DateTime CreationDateTime { get { return Get<DateTime>(); } }
         }

@@ -24,6 +24,16 @@ namespace Tests.BusinessLogic
 			public override void HandleError(Message message, Exception ex) { Error = ex; Heard.Set(); }
 		}
 
+		/// <summary>Waits in HandleMessage until released, as a send blocked on the network does.</summary>
+		private class BlockedMessage : Message
+		{
+			public readonly ManualResetEventSlim Started = new ManualResetEventSlim(), Release = new ManualResetEventSlim();
+
+			public BlockedMessage() : base(MessagePriority.Medium) { }
+
+			public override void HandleMessage() { Started.Set(); Release.Wait(); }
+		}
+
 		private static EmailMessage Email(int port, string subject)
 		{
 			return new EmailMessage(ConfigurationManager.AppSettings["SmtpHost"], port,
@@ -61,6 +71,22 @@ namespace Tests.BusinessLogic
 			Assert.True(recorder.Heard.Wait(TimeSpan.FromSeconds(30)));
 			Assert.IsAssignableFrom<SmtpException>(recorder.Error);
 			Assert.Null(recorder.Sent);
+		}
+	
+		[Fact]
+		public void MessageAddedWhileTheWorkerIsBlockedWaitsForIt()
+		{
+			var manager = new CommunicationManager.CommunicationManager(new CommunicationManagerConfiguration { StartOnMessageAdd = true }, null);
+			BlockedMessage first = new BlockedMessage(), second = new BlockedMessage();
+			second.Release.Set();
+			manager.AddMessage(first);
+			Assert.True(first.Started.Wait(TimeSpan.FromSeconds(30)));
+			Thread.Sleep(500);
+			manager.AddMessage(second);
+			// a second worker would take the second message at once
+			Assert.False(second.Started.Wait(TimeSpan.FromSeconds(1)));
+			first.Release.Set();
+			Assert.True(second.Started.Wait(TimeSpan.FromSeconds(30)));
 		}
 	}
 }

@@ -58,7 +58,7 @@ namespace Tests.BusinessLogic
 			Assert.Equal("Renamed", jobCodes.GetJobCode(second).Name);
 
 			jobCodes.DeleteJobCode(second);
-			Assert.Null(jobCodes.GetJobCode(second));
+			Assert.ThrowsAny<Exception>(() => jobCodes.GetJobCode(second));
 		}
 
 		[Fact]

@@ -4,6 +4,7 @@ using BusinessLogicLayer;
 using BusinessObjects;
 using BusinessObjects.Collections;
 using BusinessObjects.Filters;
+using DataAccessLayer;
 using Xunit;
 using Statuses = BusinessLogicLayer.TimesheetStatusManager.TimesheetStatuses;
 
@@ -183,7 +184,13 @@ namespace Tests.BusinessLogic
 			long id = Save(Statuses.Save);
 			timesheets.DeleteAllTimesheet(id);
 			Assert.Null(timesheets.GetTimesheet(owner, WeekEnd));
-			Assert.ThrowsAny<Exception>(() => timesheets.GetFullTimesheet(id));
+			// the failed lookup is rethrown and written to the error output
+			var errors = new System.IO.StringWriter();
+			var standardError = Console.Error;
+			Console.SetError(errors);
+			try { Assert.ThrowsAny<Exception>(() => timesheets.GetFullTimesheet(id)); }
+			finally { Console.SetError(standardError); }
+			Assert.Contains("at DataAccessLayer.", errors.ToString());
 		}
 
 		[Fact]
@@ -207,6 +214,12 @@ namespace Tests.BusinessLogic
 			Assert.ThrowsAny<Exception>(() => timesheets.AddTimesheetActivityEntry(id, activityB, 1, "last week", WeekEnd.AddDays(-7)));
 			timesheets.AddTimesheetActivityEntry(id, activityB, 1, "b", Monday);
 			Assert.True(timesheets.IsValidTimesheet(id));
+
+			TimesheetActivityEntry entry = timesheets.GetFullTimesheet(id).TimesheetActivityEntries.Single(e => e.Description == "b");
+			TimesheetActivityEntryDataObject.Instance.UpdateTimesheetActivityEntry(
+				new TimesheetActivityEntry(entry.TimesheetActivityEntryId, id, activityB, 2, "changed", Monday, entry.CreationDateTime));
+			entry = timesheets.GetFullTimesheet(id).TimesheetActivityEntries.Single(e => e.TimesheetActivityEntryId == entry.TimesheetActivityEntryId);
+			Assert.Equal(new object[] { 2m, "changed" }, new object[] { entry.Hours, entry.Description });
 		}
 	}
 }

@@ -145,6 +145,12 @@ namespace Tests.BusinessLogic
 			Assert.True(users.IsUserApprover(middle));
 			Assert.False(users.IsUserApprover(bottom));
 			Assert.False(users.HasApprover(top));
+
+			// the top approved by the bottom: the walk down stops where the chain loops back
+			User user = users.GetUser(top);
+			user.ApproverUserId = bottom;
+			users.UpdateUser(user);
+			Assert.Equal(new[] { bottom, middle }, UserDataObject.Instance.GetUserHierachyBelowUser(top, false).Select(u => u.UserId));
 		}
 	}
 }

@@ -384,13 +384,14 @@ namespace BusinessLogicLayer.Utilities
 			if (vector == null) { throw new ArgumentNullException("vector"); }
 
 
-			DESCryptoServiceProvider cp = new DESCryptoServiceProvider();
-
-            MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(cryptedString));
-			CryptoStream cryptoStream = new CryptoStream(memoryStream, cp.CreateDecryptor(key, vector), CryptoStreamMode.Read);
-			StreamReader streamReader = new StreamReader(cryptoStream);
-
-			return streamReader.ReadToEnd();
+			using (DESCryptoServiceProvider cp = new DESCryptoServiceProvider())
+			using (ICryptoTransform transform = cp.CreateDecryptor(key, vector))
+            using (MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(cryptedString)))
+			using (CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Read))
+			using (StreamReader streamReader = new StreamReader(cryptoStream))
+			{
+				return streamReader.ReadToEnd();
+			}
 		}
 
 
