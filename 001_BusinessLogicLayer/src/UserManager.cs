@@ -355,7 +355,7 @@ namespace BusinessLogicLayer
             catch (Exception exc)
             {
                 HandleException(exc);
-                return null;
+                throw;
             }
         }
 

@@ -276,5 +276,29 @@ namespace Resources {
                 return ResourceManager.GetString("RoleCreationError", resourceCulture);
             }
         }
+        
+        internal static string ActivityUpdateError {
+            get {
+                return ResourceManager.GetString("ActivityUpdateError", resourceCulture);
+            }
+        }
+        
+        internal static string JobCodeUpdateError {
+            get {
+                return ResourceManager.GetString("JobCodeUpdateError", resourceCulture);
+            }
+        }
+        
+        internal static string OrganisationUpdateError {
+            get {
+                return ResourceManager.GetString("OrganisationUpdateError", resourceCulture);
+            }
+        }
+        
+        internal static string PasswordResetError {
+            get {
+                return ResourceManager.GetString("PasswordResetError", resourceCulture);
+            }
+        }
     }
 }

@@ -250,6 +250,32 @@ namespace Tests.Web
 		}
 
 		[Fact]
+		public void ActionsOnRowsDeletedMeanwhileAreReported()
+		{
+			long userId = TestData.User(null, null);
+			string email = UserManager.Instance.GetUser(userId).Email;
+			int organisationId = TestData.Organisation();
+			string name = OrganisationManager.Instance.GetOrganisation(organisationId).Name;
+			var users = SignedIn();
+			users.Get(Admin + "Users.aspx");
+			users.Click("SearchButton", Fields("UserTextBox", email));
+			var organisations = SignedIn();
+			organisations.Get(Admin + "Organisations.aspx");
+			UserManager.Instance.DeleteUser(userId);
+			OrganisationManager.Instance.DeleteOrganisation(organisationId);
+
+			foreach (string linkButton in new[] { "DeactivateLinkButton", "DisableLinkButton" })
+			{
+				RowClick(users, email, linkButton);
+				Assert.Equal("The user could not be updated.", Alert(users));
+			}
+			RowClick(users, email, "ResetPasswordLinkButton");
+			Assert.Equal("The password could not be reset.", Alert(users));
+			RowClick(organisations, name, "DisableLinkButton");
+			Assert.Equal("The organisation could not be updated.", Alert(organisations));
+		}
+
+		[Fact]
 		public void ManagerCreatesUserInOwnOrganisationWithoutManagerRole()
 		{
 			var session = InOrganisation(CommonConstants.Roles.Manager, out int organisationId, out string key);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -142,6 +143,21 @@ namespace Tests.Web
 			session.Get("Clock.aspx");
 			Assert.Equal(200, session.Status);
 			Assert.StartsWith("GIF8", session.Html);
+
+			// the hands turn about the centre inside the dial, so the ring around it stays whole
+			byte[] gif = new WebClient().DownloadData(ConfigurationManager.AppSettings["SiteUrl"] + "Clock.aspx");
+			using (var clock = new Bitmap(new MemoryStream(gif)))
+			{
+				int radius = clock.Width / 2;
+				Color ring = clock.GetPixel(radius, clock.Height - 3);
+				for (int x = 0; x < clock.Width; x++)
+					for (int y = 0; y < clock.Height; y++)
+					{
+						int distance = (int)Math.Sqrt((x - radius) * (x - radius) + (y - radius) * (y - radius));
+						if (distance >= radius - 8 && distance <= radius - 2)
+							Assert.Equal(ring, clock.GetPixel(x, y));
+					}
+			}
 		}
 
 		[Fact]

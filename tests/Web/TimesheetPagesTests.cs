@@ -110,6 +110,10 @@ namespace Tests.Web
 			Assert.Equal(1, Status(userId));
 			Assert.DoesNotContain("readonly", session.Html);
 			Assert.Single(Names(session, "SubmitButton"));
+
+			// minutes past 59 are flagged as no time
+			session.Click(Names(session, "AddAttendanceRowButton")[0], new Dictionary<string, string> { { Names(session, "MonInTextBox")[0], "0875" } });
+			Assert.Matches("value=\"0875\"[^>]*class=\"InOutTextboxError\"", session.Html);
 		}
 
 		[Fact]
@@ -117,6 +121,7 @@ namespace Tests.Web
 		{
 			long otherJobCodeId = JobCodeManager.Instance.AddJobCode("K" + TestData.Unique(), "Other", organisationId);
 			long otherActivityId = ActivityManager.Instance.AddActivity(otherJobCodeId, "C" + TestData.Unique(), "Other");
+			long emptyJobCodeId = JobCodeManager.Instance.AddJobCode("L" + TestData.Unique(), "Empty", organisationId);
 			var session = SignIn(userId);
 
 			session.Click(Names(session, "AddAttendanceRowButton")[0]);
@@ -130,6 +135,12 @@ namespace Tests.Web
 			session.PostBack(jobCodeList, new Dictionary<string, string> { { jobCodeList, otherJobCodeId.ToString() } });
 			Assert.Contains("value=\"" + otherActivityId + "\"", session.Html);
 			session.Click(Names(session, "RemoveActivityRowButton")[0]);
+			Assert.Single(Names(session, "ActivityList"));
+
+			// a job code without activities leaves the row without one
+			jobCodeList = Names(session, "JobCodeList")[0];
+			session.PostBack(jobCodeList, new Dictionary<string, string> { { jobCodeList, emptyJobCodeId.ToString() } });
+			Assert.Equal(200, session.Status);
 			Assert.Single(Names(session, "ActivityList"));
 		}
 
@@ -233,6 +244,10 @@ namespace Tests.Web
 			Assert.Contains(UserManager.Instance.GetUser(userId).FullName, approver.Html);
 			Assert.True(OpenListedTimesheet(approver));
 			Assert.Contains("value=\"Approve\"", approver.Html);
+
+			// a request that names no timesheet leads to the list
+			approver.Get("Secure/Timesheet.aspx" + new Uri(approver.Url, WebUtility.HtmlDecode(views[1].Groups[1].Value)).Query);
+			Assert.EndsWith("Secure/Timesheets.aspx", approver.Url.AbsolutePath);
 		}
 
 		[Fact]

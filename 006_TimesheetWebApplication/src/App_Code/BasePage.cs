@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
@@ -73,14 +74,16 @@ namespace TimesheetWebApplication.App_Code
             StringBuilder builder = new StringBuilder();
             if (errors != null && errors.Count > 0)
             {
+                // Each message is escaped for the script string, so an apostrophe or a line break
+                // in it cannot end the string early.
                 foreach (string error in errors)
                 {
-                    builder.Append(error + "\\n");
+                    builder.Append(HttpUtility.JavaScriptStringEncode(error) + "\\n");
                 }
             }
             else if (!string.IsNullOrEmpty(successMessage))
             {
-                builder.Append(successMessage);
+                builder.Append(HttpUtility.JavaScriptStringEncode(successMessage));
             }
 
             if (builder.Length > 0)

@@ -140,7 +140,7 @@ namespace TimesheetWebApplication.App_Code
         {
             get
             {
-                return Convert.ToInt32(this.queryString["UserId"]);
+                return Convert.ToInt64(this.queryString["UserId"]);
             }
         }
 

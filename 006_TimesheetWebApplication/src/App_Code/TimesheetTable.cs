@@ -547,7 +547,8 @@ namespace TimesheetWebApplication.App_Code
 
                     filter.JobCodeId = jobCodeId;
                     ActivityCollection activities = ActivityManager.Instance.GetActivities(filter);
-                    activityRow["ActivityId"] = activities[0].ActivityId;
+                    // A job code without activities leaves the row with no activity (-1).
+                    activityRow["ActivityId"] = (activities.Count > 0) ? activities[0].ActivityId : -1;
                     break;
                 }
             }
@@ -1001,8 +1002,8 @@ namespace TimesheetWebApplication.App_Code
                     {
                         int hour = Convert.ToInt32(text);
                         // Here the whole 4-digit text is compared as a single number, so "2400"
-                        // and above are rejected.
-                        if (hour < 0 || hour >= 2400)
+                        // and above are rejected, and so is a minute part of 60 or more.
+                        if (hour < 0 || hour >= 2400 || hour % 100 >= 60)
                         {
                             valid = false;
                         }

@@ -321,8 +321,9 @@ namespace TimesheetWebApplication.Secure
                         else
                         {
                             // The request decrypted but carried no timesheet id, so the user is
-                            // sent to the timesheet list.
-                            Response.Redirect("~/Secure/Timesheets.aspx");
+                            // sent to the timesheet list. The response is not ended here, so the
+                            // catch below does not take the redirect for a failure.
+                            Response.Redirect("~/Secure/Timesheets.aspx", false);
                             return false;
                         }
                     }

@@ -182,8 +182,10 @@ namespace TimesheetWebApplication.WebUserControls
             int differenceRadius = this.OuterRadius - this.InnerRadius;
             // The border colour fills the whole disc first, and the fill disc painted over it
             // leaves a ring differenceRadius wide. Reversing the two calls would hide the fill.
-            graphics.FillEllipse(new SolidBrush(borderColour), 0, 0, outerRadius * 2, outerRadius * 2);
-            graphics.FillEllipse(new SolidBrush(this.FillColour), differenceRadius, differenceRadius, innerRadius * 2, innerRadius * 2);
+            using (SolidBrush borderBrush = new SolidBrush(borderColour))
+                graphics.FillEllipse(borderBrush, 0, 0, outerRadius * 2, outerRadius * 2);
+            using (SolidBrush fillBrush = new SolidBrush(this.FillColour))
+                graphics.FillEllipse(fillBrush, differenceRadius, differenceRadius, innerRadius * 2, innerRadius * 2);
 
             //Get the current hour & minute
             DateTime dnow = DateTime.Now;
@@ -208,6 +210,7 @@ namespace TimesheetWebApplication.WebUserControls
             PointHH[1] = rotatedPointHH;
             Pen Hpen = new Pen(this.HourDialColour, this.HourDialWidth);
             graphics.DrawLines(Hpen, PointHH);
+            Hpen.Dispose();
 
             double MM_D = 6;
             // The minute hand turns 6 degrees per minute, so 15 minutes gives 90 degrees. Seconds
@@ -225,8 +228,11 @@ namespace TimesheetWebApplication.WebUserControls
             PointMM[1] = rotatedPointMM;
             Pen Mpen = new Pen(MinDialColour, MinDialWidth);
             graphics.DrawLines(Mpen, PointMM);
+            Mpen.Dispose();
+            graphics.Dispose();
             // Output as GIF 
             bmp.Save(Response.OutputStream, ImageFormat.Gif);
+            bmp.Dispose();
         }
 
         /// <summary>

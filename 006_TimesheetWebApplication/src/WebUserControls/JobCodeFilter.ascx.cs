@@ -29,8 +29,8 @@ namespace TimesheetWebApplication.WebUserControls
         }
 
         /// <summary>
-        /// A user who belongs to an organisation always gets it back, whatever the dropdown shows.
-        /// Index 0 is the empty placeholder, so only a later item counts. The result is null when
+        /// A user who belongs to an organisation and sees no dropdown, because only administrators
+        /// see it then, always gets that organisation back. Index 0 is the empty placeholder, so only a later item counts. The result is null when
         /// nothing is chosen, and the user is fetched on every read.
         /// </summary>
         public Int32? OrganisationId
@@ -40,7 +40,7 @@ namespace TimesheetWebApplication.WebUserControls
                 // The host page must be a SecurePage. Otherwise the cast yields null and this line
                 // throws.
                 User user = UserManager.Instance.GetUser((this.Page as SecurePage).UserId);
-                if (user.OrganisationId != null)
+                if (user.OrganisationId != null && !(this.Page as SecurePage).IsUserAdministrator)
                 {
                     return user.OrganisationId.Value;
                 }

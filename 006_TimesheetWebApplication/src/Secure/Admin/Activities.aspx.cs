@@ -51,7 +51,7 @@ namespace TimesheetWebApplication.Secure.Admin
             }
             catch
             {
-
+                this.AddErrorMessage(Resources.Main.ActivityUpdateError);
             }
         }
 
@@ -65,7 +65,7 @@ namespace TimesheetWebApplication.Secure.Admin
             }
             catch
             {
-
+                this.AddErrorMessage(Resources.Main.ActivityUpdateError);
             }
         }
 

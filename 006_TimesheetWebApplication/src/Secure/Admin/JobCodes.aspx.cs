@@ -83,7 +83,7 @@ namespace TimesheetWebApplication.Secure.Admin
             }
             catch
             {
-
+                this.AddErrorMessage(Resources.Main.JobCodeUpdateError);
             }
         }
 
@@ -97,7 +97,7 @@ namespace TimesheetWebApplication.Secure.Admin
             }
             catch
             {
-
+                this.AddErrorMessage(Resources.Main.JobCodeUpdateError);
             }
         }
 

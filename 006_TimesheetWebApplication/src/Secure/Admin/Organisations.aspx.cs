@@ -73,7 +73,7 @@ namespace TimesheetWebApplication.Secure.Admin
             }
             catch
             {
-
+                AddErrorMessage(Resources.Main.OrganisationUpdateError);
             }
         }
 
@@ -87,7 +87,7 @@ namespace TimesheetWebApplication.Secure.Admin
             }
             catch
             {
-
+                AddErrorMessage(Resources.Main.OrganisationUpdateError);
             }
         }
 

@@ -56,7 +56,7 @@ namespace TimesheetWebApplication.Secure.Admin
 
                 PopulateUsersRepeater();
             }
-            catch { }
+            catch { AddErrorMessage(Resources.Main.UserUpdateError); }
         }
 
         protected void DeactivateUser_Clicked(object sender, EventArgs e)
@@ -68,7 +68,7 @@ namespace TimesheetWebApplication.Secure.Admin
 
                 PopulateUsersRepeater();
             }
-            catch { }
+            catch { AddErrorMessage(Resources.Main.UserUpdateError); }
         }
 
         protected void EnableUser_Clicked(object sender, EventArgs e)
@@ -80,7 +80,7 @@ namespace TimesheetWebApplication.Secure.Admin
 
                 PopulateUsersRepeater();
             }
-            catch { }
+            catch { AddErrorMessage(Resources.Main.UserUpdateError); }
         }
 
         protected void DisableUser_Clicked(object sender, EventArgs e)
@@ -92,7 +92,7 @@ namespace TimesheetWebApplication.Secure.Admin
 
                 PopulateUsersRepeater();
             }
-            catch { }
+            catch { AddErrorMessage(Resources.Main.UserUpdateError); }
         }
 
         protected void ResetPassword_Clicked(object sender, EventArgs e)
@@ -107,7 +107,7 @@ namespace TimesheetWebApplication.Secure.Admin
                 SuccessMessage(Resources.Main.NewPasswordIs + " " + newPassword);
                 PopulateUsersRepeater();
             }
-            catch { }
+            catch { AddErrorMessage(Resources.Main.PasswordResetError); }
         }
 
         protected void Mimic_Clicked(object sender, EventArgs e)
@@ -122,7 +122,7 @@ namespace TimesheetWebApplication.Secure.Admin
                 if (Global.CreateTicket(Page, user.Email, false, CommonConstants.Configuration.SessionTimeoutMins))
                     Response.Redirect("~/Secure/Default.aspx");
             }
-            catch { }
+            catch { AddErrorMessage(Resources.Main.FailedToLogin); }
         }
 
         protected void CancelButton_Clicked(object sender, EventArgs e)
