@@ -30,8 +30,9 @@ namespace TimesheetWebApplication.WebUserControls
 
         /// <summary>
         /// A user who belongs to an organisation and sees no dropdown, because only administrators
-        /// see it then, always gets that organisation back. Index 0 is the empty placeholder, so only a later item counts. The result is null when
-        /// nothing is chosen, and the user is fetched on every read.
+        /// see it then, always gets that organisation back. Index 0 is the empty placeholder, so
+        /// only a later item counts. The result is null when nothing is chosen, and the user is
+        /// fetched on every read.
         /// </summary>
         public Int32? OrganisationId
         {
