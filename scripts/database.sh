@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts MariaDB and, on the first run, creates the timesheet database, its user and its tables
-# from 004_DataAccessLayer/Database/Timesheet.sql.
+# from DataAccessLayer/Database/Timesheet.sql.
 set -e
 cd "$(dirname "$0")/.."
 mariadb-admin ping >/dev/null 2>&1 || service mariadb start >/dev/null
@@ -11,6 +11,6 @@ if [ -z "$(mariadb -uroot -N -e "SHOW DATABASES LIKE 'timesheet'")" ]; then
         CREATE USER IF NOT EXISTS 'timesheet'@'127.0.0.1' IDENTIFIED BY 'timesheet';
         GRANT ALL ON timesheet.* TO 'timesheet'@'localhost';
         GRANT ALL ON timesheet.* TO 'timesheet'@'127.0.0.1';"
-    mariadb -uroot timesheet < 004_DataAccessLayer/Database/Timesheet.sql
+    mariadb -uroot timesheet < DataAccessLayer/Database/Timesheet.sql
     echo "database timesheet created"
 fi
