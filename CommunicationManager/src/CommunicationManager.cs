@@ -170,9 +170,9 @@ namespace CommunicationManager
         /// <summary>
         /// Loop through the added messages and handle them.
         /// </summary>
-        private static void HandleMessages(object obj)
+        private static void HandleMessages(object state)
         {
-            CommunicationManager communicationManager = obj as CommunicationManager;
+            CommunicationManager communicationManager = state as CommunicationManager;
 
             // The worker exits as soon as the queue is empty; a message added afterwards relies on
             // AddMessage starting a new thread.
