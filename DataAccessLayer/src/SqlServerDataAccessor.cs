@@ -925,19 +925,18 @@ namespace DataAccessLayer
         /// </summary>
         private BusinessObjects.Activity ConvertDataRowToActivity(TimesheetDataSet.ActivityRow row)
         {
-            BusinessObjects.Activity activity = new BusinessObjects.Activity(
+            return new BusinessObjects.Activity(
                 row.ActivityId
                 , row.JobCodeId
                 , row.Code
                 , row.CreationDateTime
                 , row.IsDisabledDateTimeNull() ? (DateTime?) null : row.DisabledDateTime
                 , row.Name);
-            return activity;
         }
 
         private BusinessObjects.Timesheet ConvertDataRowToTimesheet(TimesheetDataSet.TimesheetRow row)
         {
-            BusinessObjects.Timesheet timesheet = new BusinessObjects.Timesheet(
+            return new BusinessObjects.Timesheet(
                 row.TimesheetId,
                 row.UserId,
                 row.TimesheetStatusId,
@@ -946,12 +945,11 @@ namespace DataAccessLayer
                 row.IsStatusChangeDescriptionNull() ? null : row.StatusChangeDescription,
                 row.CreationDateTime,
                 row.StatusChangeDateTime);
-            return timesheet;
         }
 
         private BusinessObjects.TimesheetActivityEntry ConvertDataRowToTimesheetActivityEntry(TimesheetDataSet.TimesheetActivityEntryRow row)
         {
-            BusinessObjects.TimesheetActivityEntry timesheetActivityEntry = new BusinessObjects.TimesheetActivityEntry(
+            return new BusinessObjects.TimesheetActivityEntry(
                 row.TimesheetActivityEntryId,
                 row.TimesheetId,
                 row.ActivityId,
@@ -959,64 +957,57 @@ namespace DataAccessLayer
                 row.Description,
                 row.Date,
                 row.CreationDateTime);
-            return timesheetActivityEntry;
         }
 
         private BusinessObjects.TimesheetAttendanceEntry ConvertDataRowToTimesheetAttendanceEntry(TimesheetDataSet.TimesheetAttendanceEntryRow row)
         {
-            BusinessObjects.TimesheetAttendanceEntry timesheetAttendanceEntry = new BusinessObjects.TimesheetAttendanceEntry(
+            return new BusinessObjects.TimesheetAttendanceEntry(
                 row.TimesheetAttendanceEntryId,
                 row.TimesheetId,
                 row.StartDateTime,
                 row.EndDateTime,
                 row.CreationDateTime);
-            return timesheetAttendanceEntry;
         }
 
         private BusinessObjects.TimesheetStatus ConvertDataRowToTimesheetStatus(TimesheetDataSet.TimesheetStatusRow row)
         {
-            BusinessObjects.TimesheetStatus timesheetStatus = new BusinessObjects.TimesheetStatus(
+            return new BusinessObjects.TimesheetStatus(
                 row.TimesheetStatusId,
                 row.Name);
-            return timesheetStatus;
         }
 
         private BusinessObjects.Gender ConvertDataRowToGender(TimesheetDataSet.GenderRow row)
         {
-            BusinessObjects.Gender gender = new BusinessObjects.Gender(
+            return new BusinessObjects.Gender(
                 row.GenderId,
                 row.Name);
-            return gender;
         }
 
         private BusinessObjects.JobCode ConvertDataRowToJobCode(TimesheetDataSet.JobCodeRow row)
         {
-            BusinessObjects.JobCode jobCode = new BusinessObjects.JobCode(
+            return new BusinessObjects.JobCode(
                 row.JobCodeId,
                 row.OrganisationId,
                 row.Code,
                 row.Name,
                 row.CreationDateTime,
                 row.IsDisabledDateTimeNull() ? (DateTime?)null : row.DisabledDateTime);
-            return jobCode;
         }
 
         private BusinessObjects.Organisation ConvertDataRowToOrganisation(TimesheetDataSet.OrganisationRow row)
         {
-            BusinessObjects.Organisation organisation = new BusinessObjects.Organisation(
+            return new BusinessObjects.Organisation(
                 row.OrganisationId,
                 row.Name,
                 row.CreationDateTime,
                 row.IsDisabledDateTimeNull() ? (DateTime?)null : row.DisabledDateTime);
-            return organisation;
         }
 
         private BusinessObjects.Role ConvertDataRowToRole(TimesheetDataSet.RoleRow row)
         {
-            BusinessObjects.Role role = new BusinessObjects.Role(
+            return new BusinessObjects.Role(
                 row.RoleId,
                 row.Name);
-            return role;
         }
 
         /// <summary>
@@ -1025,7 +1016,7 @@ namespace DataAccessLayer
         /// </summary>
         private BusinessObjects.User ConvertDataRowToUser(TimesheetDataSet.UserRow row)
         {
-            BusinessObjects.User user = new BusinessObjects.User(
+            return new BusinessObjects.User(
                 row.UserId,
                 row.EmployeeId,
                 row.Email,
@@ -1039,7 +1030,6 @@ namespace DataAccessLayer
                 row.IsActivationDateTimeNull() ? (DateTime?) null : row.ActivationDateTime,
                 row.IsDisabledDateTimeNull() ? (DateTime?)null : row.DisabledDateTime,
                 row.CreationDateTime);
-            return user;
         }
 
         #endregion
