@@ -218,7 +218,6 @@ namespace DataAccessLayer
 
         public long GetTimesheetsCount(Filters.TimesheetFilter filter)
         {
-            TimesheetDataSet dataSet = new TimesheetDataSet();
             TimesheetDataSetTableAdapters.TimesheetTableAdapter adapter = new TimesheetDataSetTableAdapters.TimesheetTableAdapter();
             object value = null;
             if (filter != null)
@@ -774,7 +773,6 @@ namespace DataAccessLayer
 
         public long GetUsersCount(Filters.UserFilter filter)
         {
-            TimesheetDataSet dataSet = new TimesheetDataSet();
             TimesheetDataSetTableAdapters.UserTableAdapter adapter = new TimesheetDataSetTableAdapters.UserTableAdapter();
 
             object value = null;
