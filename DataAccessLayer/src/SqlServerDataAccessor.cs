@@ -781,9 +781,7 @@ namespace DataAccessLayer
                 // The count query takes the gender as short?. A null gender stays null, and any
                 // other value is widened to short.
                 value = adapter.GetUsersCount(
-                    filter.GenderId == null 
-                        ? (short?) null
-                        : (short?) filter.GenderId,
+                    filter.GenderId,
                     filter.RoleId, 
                     filter.OrganisationId, 
                     filter.ApproverUserId,
