@@ -839,7 +839,7 @@ namespace DataAccessLayer
             TimesheetDataSet dataSet = new TimesheetDataSet();
             TimesheetDataSetTableAdapters.UserTableAdapter adapter = new TimesheetDataSetTableAdapters.UserTableAdapter();
             adapter.FillByUserId(dataSet.User, userId);
-            // Activation is stored as a null ActivationDateTime, which ConvertDataRowToUser maps
+            // Deactivation is stored as a null ActivationDateTime, which ConvertDataRowToUser maps
             // to a null activation time.
             dataSet.User[0][dataSet.User.ActivationDateTimeColumn] = DBNull.Value;
             adapter.Update(dataSet);
@@ -1047,7 +1047,7 @@ namespace DataAccessLayer
             Collections.UserCollection collection = new Collections.UserCollection();
             TimesheetDataSet dataSet = new TimesheetDataSet();
             TimesheetDataSetTableAdapters.UserTableAdapter adapter = new TimesheetDataSetTableAdapters.UserTableAdapter();
-            // The fifth argument is the approver user id, so this loads only the users whose
+            // The sixth argument is the approver user id, so this loads only the users whose
             // approver is this user. The row limit is the full user count, so no direct report is
             // cut off.
             adapter.FillByParameters(dataSet.User, totalUsers, null, null, null, user.UserId, null, null, null, null);
