@@ -66,18 +66,18 @@ namespace BusinessLogicLayer
         /// </summary>
         public static string GetNewPassword()
         {
-            System.Text.StringBuilder cl = new System.Text.StringBuilder();
-            using (RandomNumberGenerator r = new RNGCryptoServiceProvider())
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            using (RandomNumberGenerator rng = new RNGCryptoServiceProvider())
             {
                 byte[] buffer = new byte[4];
-                for (int intI = 0; intI < CommonConstants.MinPasswordLength; intI++)
+                for (int i = 0; i < CommonConstants.MinPasswordLength; i++)
                 {
-                    r.GetBytes(buffer);
+                    rng.GetBytes(buffer);
                     char c = Convert.ToChar(65 + (int)(BitConverter.ToUInt32(buffer, 0) % 26));
-                    cl.Append(c);
+                    sb.Append(c);
                 }
             }
-            return cl.ToString();
+            return sb.ToString();
         }
 
         #endregion
@@ -328,9 +328,9 @@ namespace BusinessLogicLayer
             {
                 string pass = GetNewPassword();
                 
-                User author = GetUser(email);
+                User user = GetUser(email);
                    
-                SetUserPassword(author.UserId, pass);
+                SetUserPassword(user.UserId, pass);
                 
                 return pass;
             }
