@@ -388,17 +388,17 @@ namespace BusinessLogicLayer
 		public bool IsValidActivities(TimesheetActivityEntryCollection timesheetActivityEntries)
 		{
 			//check same activity on the same date
-			foreach (TimesheetActivityEntry tm1 in timesheetActivityEntries)
+			foreach (TimesheetActivityEntry entry in timesheetActivityEntries)
 			{
-				foreach (TimesheetActivityEntry tm2 in timesheetActivityEntries)
+				foreach (TimesheetActivityEntry otherEntry in timesheetActivityEntries)
 				{
 					// Compares object references. The same instance is never compared with itself,
 					// but two separate objects with identical data still count as a duplicate.
-					if (tm1 != tm2)
+					if (entry != otherEntry)
 					{
 						// Only the date part is compared, so entries on the same day at different
 						// times clash. This check is O(n²) in the number of entries.
-						if (tm1.ActivityId == tm2.ActivityId && tm1.Date.Date == tm2.Date.Date)
+						if (entry.ActivityId == otherEntry.ActivityId && entry.Date.Date == otherEntry.Date.Date)
 						{
 							return false;
 						}
@@ -999,16 +999,16 @@ namespace BusinessLogicLayer
 				return false;
 			}
 
-			foreach (DateTotalHours dth in timesheetActivityDateTotalHours.Values)
+			foreach (DateTotalHours activityDay in timesheetActivityDateTotalHours.Values)
 			{
-				if (!timesheetAttendanceDateTotalHours.ContainsKey(dth.Date.Date))
+				if (!timesheetAttendanceDateTotalHours.ContainsKey(activityDay.Date.Date))
 				{
 					return false;
 				}
 
 				// Totals must match exactly per day. Attendance from 09:00 to 17:30 gives 8.5, so
 				// that day's activities must sum to 8.5.
-				if (timesheetAttendanceDateTotalHours[dth.Date.Date].TotalHours != dth.TotalHours)
+				if (timesheetAttendanceDateTotalHours[activityDay.Date.Date].TotalHours != activityDay.TotalHours)
 				{
 					return false;
 				}
