@@ -690,8 +690,8 @@ namespace BusinessLogicLayer
 				if (IsTimesheetOwner(accessorUserId, timesheetId))
 				{
 					Timesheet timesheet = TimesheetDataObject.Instance.GetTimesheet(timesheetId);
-					// The owner may edit only while the timesheet is not Submitted or Approved.
-					// Save and Recalled stay editable.
+					// The owner may edit only while the timesheet is not AwaitingApproval or Approved.
+					// Save and Declined stay editable.
 					if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.AwaitingApproval ||
 						timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Approved)
 					{
@@ -732,7 +732,7 @@ namespace BusinessLogicLayer
 		{
 			TimesheetStatusCollection allTimesheetStatuses = TimesheetStatusDataObject.Instance.GetTimesheetStatuses(null);
 			TimesheetStatusCollection timesheetStatues = new TimesheetStatusCollection();
-			// With no timesheet id the timesheet is new, so only Save and Submitted are offered.
+			// With no timesheet id the timesheet is new, so only Save and AwaitingApproval are offered.
 			if (!timesheetId.HasValue)
 			{
 				timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Save));
@@ -751,7 +751,7 @@ namespace BusinessLogicLayer
 						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.Save));
 						timesheetStatues.Add(allTimesheetStatuses.GetById((short)TimesheetStatusManager.TimesheetStatuses.AwaitingApproval));
 					}
-					// A recalled timesheet can only be resubmitted by its owner. Save is not
+					// A declined timesheet can only be resubmitted by its owner. Save is not
 					// offered again.
 					if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Declined)
 					{
@@ -776,7 +776,7 @@ namespace BusinessLogicLayer
 			}
 
 			User user = UserDataObject.Instance.GetUser(userId);
-			// A user with no approver has no one to submit to, so Submitted is removed whatever
+			// A user with no approver has no one to submit to, so AwaitingApproval is removed whatever
 			// was offered above.
 			if (!user.ApproverUserId.HasValue)
 			{
@@ -795,7 +795,7 @@ namespace BusinessLogicLayer
 		{
 			Timesheet timesheet = TimesheetDataObject.Instance.GetTimesheet(timesheetId);
 
-			// Deleting is offered only in the Save or Recalled state. Submitted and Approved
+			// Deleting is offered only in the Save or Declined state. AwaitingApproval and Approved
 			// timesheets are kept.
 			if (timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Save ||
 				timesheet.TimesheetStatusId == (short)TimesheetStatusManager.TimesheetStatuses.Declined)
