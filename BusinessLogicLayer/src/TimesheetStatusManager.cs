@@ -136,8 +136,7 @@ namespace BusinessLogicLayer
 			catch (Exception exp)
 			{
 				HandleException(exp);
-				// A failed lookup is reported and rethrown, not turned into null as in the job
-				// code lookup.
+				// A failed lookup is reported and rethrown, not turned into null.
 				throw;
 			}
 		}
