@@ -62,7 +62,7 @@ namespace BusinessLogicLayer
         }
 
         /// <summary>
-        /// Instance_Get().
+        /// Instance.
         /// </summary>
         public static RoleManager Instance
         {
