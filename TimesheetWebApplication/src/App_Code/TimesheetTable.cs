@@ -1000,10 +1000,10 @@ namespace TimesheetWebApplication.App_Code
                     }
                     else
                     {
-                        int hour = Convert.ToInt32(text);
+                        int time = Convert.ToInt32(text);
                         // Here the whole 4-digit text is compared as a single number, so "2400"
                         // and above are rejected, and so is a minute part of 60 or more.
-                        if (hour < 0 || hour >= 2400 || hour % 100 >= 60)
+                        if (time < 0 || time >= 2400 || time % 100 >= 60)
                         {
                             valid = false;
                         }
