@@ -191,44 +191,40 @@ namespace TimesheetWebApplication.WebUserControls
             DateTime dnow = DateTime.Now;
             // 12-hour conversion: hours 13 to 23 become 1 to 11. Hours 0 and 12 stay as they are
             // and both point straight up, since 12 * 60 * 0.5 = 360 degrees.
-            int HH = (dnow.Hour > 12) ? (dnow.Hour - 12) : dnow.Hour;
-            double HH_D = 0.5;
+            int hour = (dnow.Hour > 12) ? (dnow.Hour - 12) : dnow.Hour;
+            double hourHandDegreesPerMinute = 0.5;
             // The hour hand turns 0.5 degrees per minute, which is 30 per hour. At 3:30 it sits at
             // (3 * 60 + 30) * 0.5 = 105 degrees.
-            double yearConstantH = HH_D * (HH * 60 + (int)dnow.Minute);
+            double hourHandAngle = hourHandDegreesPerMinute * (hour * 60 + dnow.Minute);
             // Multiplying by pi/180 turns degrees into radians for Math.Cos and Math.Sin.
-            double ConstantInRadianH = 0.017453292519943295 * yearConstantH;
+            double hourHandRadians = Math.PI / 180 * hourHandAngle;
 
-            Point startPointH;
             // Before rotation the hand points straight up from the centre, HourDialHeight pixels
             // long.
-            startPointH = new Point(CenterPoint.X, CenterPoint.Y - HourDialHeight);
-            Point rotatedPointHH;
-            rotatedPointHH = RotatePoint(startPointH, this.CenterPoint, ConstantInRadianH);
-            Point[] PointHH = new Point[2];
-            PointHH[0] = this.CenterPoint;
-            PointHH[1] = rotatedPointHH;
-            Pen Hpen = new Pen(this.HourDialColour, this.HourDialWidth);
-            graphics.DrawLines(Hpen, PointHH);
-            Hpen.Dispose();
+            Point hourHandStart = new Point(CenterPoint.X, CenterPoint.Y - HourDialHeight);
+            Point hourHandEnd = RotatePoint(hourHandStart, this.CenterPoint, hourHandRadians);
+            Point[] hourHandPoints = new Point[2];
+            hourHandPoints[0] = this.CenterPoint;
+            hourHandPoints[1] = hourHandEnd;
+            Pen hourHandPen = new Pen(this.HourDialColour, this.HourDialWidth);
+            graphics.DrawLines(hourHandPen, hourHandPoints);
+            hourHandPen.Dispose();
 
-            double MM_D = 6;
+            double minuteHandDegreesPerMinute = 6;
             // The minute hand turns 6 degrees per minute, so 15 minutes gives 90 degrees. Seconds
             // are ignored.
-            double year_Constant_M = MM_D * (dnow.Minute);
-            double ConstantInRadian_M = 0.017453292519943295 * year_Constant_M;
-            Point startPoint_M;
+            double minuteHandAngle = minuteHandDegreesPerMinute * (dnow.Minute);
+            double minuteHandRadians = Math.PI / 180 * minuteHandAngle;
 
-            startPoint_M = new Point(CenterPoint.X, CenterPoint.Y - MinDialHeight);
+            Point minuteHandStart = new Point(CenterPoint.X, CenterPoint.Y - MinDialHeight);
 
-            Point rotatedPointMM;
-            rotatedPointMM = RotatePoint(startPoint_M, CenterPoint, ConstantInRadian_M);
-            Point[] PointMM = new Point[2];
-            PointMM[0] = CenterPoint;
-            PointMM[1] = rotatedPointMM;
-            Pen Mpen = new Pen(MinDialColour, MinDialWidth);
-            graphics.DrawLines(Mpen, PointMM);
-            Mpen.Dispose();
+            Point minuteHandEnd = RotatePoint(minuteHandStart, CenterPoint, minuteHandRadians);
+            Point[] minuteHandPoints = new Point[2];
+            minuteHandPoints[0] = CenterPoint;
+            minuteHandPoints[1] = minuteHandEnd;
+            Pen minuteHandPen = new Pen(MinDialColour, MinDialWidth);
+            graphics.DrawLines(minuteHandPen, minuteHandPoints);
+            minuteHandPen.Dispose();
             graphics.Dispose();
             // Output as GIF 
             bmp.Save(Response.OutputStream, ImageFormat.Gif);
@@ -241,13 +237,10 @@ namespace TimesheetWebApplication.WebUserControls
         /// </summary>
         private System.Drawing.Point RotatePoint(System.Drawing.Point pointToRotate, System.Drawing.Point rotationPoint, double angle)
         {
-            double[] myDouble = new double[2];
+            double x = rotationPoint.X + (((pointToRotate.X - rotationPoint.X) * Math.Cos(angle)) + ((rotationPoint.Y - pointToRotate.Y) * Math.Sin(angle)));
+            double y = rotationPoint.Y - (((rotationPoint.Y - pointToRotate.Y) * Math.Cos(angle)) - ((pointToRotate.X - rotationPoint.X) * Math.Sin(angle)));
 
-            myDouble[0] = (double)rotationPoint.X + ((((double)pointToRotate.X - (double)rotationPoint.X) * Math.Cos(angle)) + (((double)rotationPoint.Y - (double)pointToRotate.Y) * Math.Sin(angle)));
-            myDouble[1] = (double)rotationPoint.Y - ((((double)rotationPoint.Y - (double)pointToRotate.Y) * Math.Cos(angle)) - (((double)pointToRotate.X - (double)rotationPoint.X) * Math.Sin(angle)));
-
-            Point myPoint = new Point((int)myDouble[0], (int)myDouble[1]);
-            return myPoint;
+            return new Point((int)x, (int)y);
         }
     }
 }
