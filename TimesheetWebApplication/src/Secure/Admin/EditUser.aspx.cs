@@ -83,11 +83,9 @@ namespace TimesheetWebApplication.Secure.Admin
 
         private void Populate()
         {
-            SecurePage page = this;
-
             PopulateGenderList();
 
-            if (page.IsUserAdministrator)
+            if (this.IsUserAdministrator)
             {
                 PopulateRoleList();
                 PopulateOrganisationList();
@@ -95,7 +93,7 @@ namespace TimesheetWebApplication.Secure.Admin
             else
             {
                 this.RoleSection.Visible = false;
-                if (!page.IsUserInOrganisation)
+                if (!this.IsUserInOrganisation)
                 {
                     PopulateOrganisationList();
                 }
