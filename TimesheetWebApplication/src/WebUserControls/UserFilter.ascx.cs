@@ -35,8 +35,7 @@ namespace TimesheetWebApplication.WebUserControls
         }
 
         /// <summary>
-        /// As in the job code filter, a user who belongs to an organisation always gets it back,
-        /// whatever the dropdown shows.
+        /// A user who belongs to an organisation always gets it back, whatever the dropdown shows.
         /// </summary>
         public Int32? OrganisationId
         {
